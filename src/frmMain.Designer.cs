@@ -18,6 +18,9 @@ namespace SMS_Utility
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            System.Windows.Forms.TreeNode treeNode1 = new System.Windows.Forms.TreeNode("COM1");
+            System.Windows.Forms.TreeNode treeNode2 = new System.Windows.Forms.TreeNode("System", new System.Windows.Forms.TreeNode[] {
+            treeNode1});
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmMain));
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
@@ -46,6 +49,7 @@ namespace SMS_Utility
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.Resetbutton = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.LinkTest = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.ResetDevice = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
@@ -151,6 +155,7 @@ namespace SMS_Utility
             this.toolStripSeparator1,
             this.Resetbutton,
             this.toolStripSeparator2,
+            this.LinkTest,
             this.toolStripSeparator3,
             this.ResetDevice,
             this.toolStripSeparator5});
@@ -221,6 +226,12 @@ namespace SMS_Utility
             this.toolStripSeparator2.Name = "toolStripSeparator2";
             resources.ApplyResources(this.toolStripSeparator2, "toolStripSeparator2");
             // 
+            // LinkTest
+            // 
+            resources.ApplyResources(this.LinkTest, "LinkTest");
+            this.LinkTest.Name = "LinkTest";
+            this.LinkTest.Click += new System.EventHandler(this.LinkTest_Click);
+            // 
             // toolStripSeparator3
             // 
             this.toolStripSeparator3.Name = "toolStripSeparator3";
@@ -289,8 +300,12 @@ namespace SMS_Utility
             this.tvSysPara.BackColor = System.Drawing.SystemColors.Window;
             resources.ApplyResources(this.tvSysPara, "tvSysPara");
             this.tvSysPara.Name = "tvSysPara";
+            treeNode1.Name = "COM1";
+            treeNode1.Text = "COM1";
+            treeNode2.Name = "System";
+            treeNode2.Text = "System";
             this.tvSysPara.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
-            ((System.Windows.Forms.TreeNode)(resources.GetObject("tvSysPara.Nodes")))});
+            treeNode2});
             this.tvSysPara.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.tvSysPara_AfterSelect);
             // 
             // DataGridView1
@@ -471,6 +486,7 @@ namespace SMS_Utility
         private System.Windows.Forms.DataGridViewTextBoxColumn Value;
         private System.Windows.Forms.DataGridViewTextBoxColumn Discription;
         private System.Windows.Forms.DataGridViewTextBoxColumn cmdHead;
+        private System.Windows.Forms.ToolStripButton LinkTest;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
         private System.Windows.Forms.ToolStripButton ResetDevice;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;

@@ -929,6 +929,10 @@ namespace SMS_Utility
 
                 }//end of for()
 
+                // Mono inserts the combo cells above instead of replacing the old ones. Drop the
+                // pushed-aside cell (column 2) where a row has more cells than columns; none on .NET.
+                foreach (DataGridViewRow row in DataGridView1.Rows) if (row.Cells.Count > DataGridView1.Columns.Count) row.Cells.RemoveAt(2);
+
             }//end of if(tvSysPara.SelectedNode.Name == "System")
 
             if (tvSysPara.SelectedNode.Name == "COM1")
