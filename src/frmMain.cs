@@ -1153,8 +1153,9 @@ namespace SMS_Utility
             catch (System.TimeoutException)
             {
                 // Drains whatever partial reply did arrive, so it is not read later as the answer
-                // to the next command.
-                strRcv = serialPort1.ReadExisting();
+                // to the next command. Mono's ReadExisting waits and throws when nothing arrived.
+                if (serialPort1.BytesToRead > 0)
+                    strRcv = serialPort1.ReadExisting();
                 txtDebug.Text += "\r\n---- receive timeout!!!! ----\r\n";
                 return null;
             }
