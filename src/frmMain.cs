@@ -1113,6 +1113,7 @@ namespace SMS_Utility
             }
 
             //還原
+            tvSysPara.SelectedNode = null;   // so that selecting System raises AfterSelect even when it was selected
             tvSysPara.SelectedNode = tvSysPara.Nodes[0];
             tvSysPara.ExpandAll();
        
@@ -1500,10 +1501,10 @@ namespace SMS_Utility
         //
         private void prjNew_Click(object sender, EventArgs e)
         {
-            // Resets sysData to the defaults. Reselecting node 0 rebuilds the grid when another
-            // node was selected.
+            // Resets sysData to the defaults, and rebuilds the grid from them on node 0.
             this.DefaultData();
 
+            tvSysPara.SelectedNode = null;   // so that selecting System raises AfterSelect even when it was selected
             tvSysPara.SelectedNode = tvSysPara.Nodes[0];
             tvSysPara.ExpandAll();
         }
@@ -1623,6 +1624,7 @@ namespace SMS_Utility
 
             //Send done
             sr.Close();
+            tvSysPara_AfterSelect(tvSysPara, null);   // rebuilds the grid from the imported sysData
 
             if (!haderr)
             {
