@@ -101,9 +101,7 @@ namespace DeviceStub
                         line.Append((char)c);
                         continue;
                     }
-                    string reply;
-                    lock (this)
-                        reply = Reply(line.ToString().Trim());
+                    string reply = Reply(line.ToString().Trim());
                     line.Length = 0;
                     socat.StandardInput.Write(reply + "\r");
                     socat.StandardInput.Flush();

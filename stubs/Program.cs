@@ -1,4 +1,5 @@
-// Runs the device stand-in (stubs/) on a virtual serial port until socat ends or Ctrl+C.
+// Runs the device stand-in (stubs/) on a virtual serial port until it is stopped; socat then
+// ends and removes the link.
 // Usage: DeviceStub.exe [port] [--fwver V] [--csq N] [--creg N] [--netstatus N] [--linkhost H]
 using System;
 using System.Diagnostics;
@@ -27,7 +28,6 @@ namespace DeviceStub
                     device.LinkHost = args[++ii];
             }
             Process socat = device.Serve(port);
-            Console.CancelKeyPress += delegate { socat.Kill(); };
             Console.Error.WriteLine("Device stand-in on " + port);
             socat.WaitForExit();
         }
