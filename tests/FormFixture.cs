@@ -6,12 +6,11 @@ using NUnit.Framework;
 
 namespace SMS_Utility.Tests
 {
-    // Opens frmMain as Program does, and answers its message boxes and file dialogs from a Timer.
+    // Opens frmMain as Program does, and answers its message boxes (Yes) and file dialogs from a Timer.
     public abstract class FormFixture
     {
         protected frmMain form;
         protected List<string> messages;   // "caption|text" of each message box shown
-        protected DialogResult answer;      // what each message box answers
         protected string dialogFile;        // the file name the file dialog is given
         Timer timer;
 
@@ -19,7 +18,6 @@ namespace SMS_Utility.Tests
         public void OpenForm()
         {
             messages = new List<string>();
-            answer = DialogResult.Yes;
             form = new frmMain();
             form.Show();
             timer = new Timer();
@@ -46,7 +44,7 @@ namespace SMS_Utility.Tests
                 if (each.GetType().Name == "MessageBoxForm")
                 {
                     messages.Add(each.Text + "|" + Get(each, "msgbox_text"));
-                    each.DialogResult = answer;
+                    each.DialogResult = DialogResult.Yes;
                 }
                 else if (each.GetType().Name == "DialogForm")
                 {
