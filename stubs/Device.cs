@@ -82,7 +82,8 @@ namespace DeviceStub
         }
 
         // Starts socat with a pty linked at port, its data on socat's standard input and output,
-        // and answers each CR-ended line there. socat ends when the returned process is killed.
+        // and answers each CR-ended line there. socat ends when its standard input closes, that is
+        // when this process ends or the caller closes the returned process's StandardInput.
         public Process Serve(string port)
         {
             ProcessStartInfo info = new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + port + " STDIO");
