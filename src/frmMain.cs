@@ -1685,11 +1685,11 @@ namespace SMS_Utility
                 MaxForm1.Enabled = true;
                 // Uses the longer stdTimeoutlinktest. A reply value of 0 means the link works, and
                 // any other number means it failed. A reply without "!LINKTEST;" shows no message;
-                // the window is closed only when nothing came back.
+                // the window is closed as soon as the command returns.
                 string cmdStr = sendRecvCom("@LINKTEST", stdTimeoutlinktest);
+                MaxForm1.Close();
                 if (cmdStr == null)
                 {
-                    MaxForm1.Close();
                     setlblCmdStatus("error", "Read LinkTest value fails!!");
                     MessageBox.Show("Read LinkTest value fails!!", "LinkTest");
                     return;

@@ -188,13 +188,13 @@ namespace SMS_Utility.Tests
             device.Reply("@SPORT=" + ((IPEndPoint)listener.LocalEndpoint).Port);
             Click("LinkTest_Click");
             Assert.AreEqual("LinkTest |LinkTest Successful", Shown);
-            Application.OpenForms["Linktestuse"].Close();
+            Assert.IsNull(Application.OpenForms["Linktestuse"]);
 
             listener.Stop();
             messages.Clear();
             Click("LinkTest_Click");
             Assert.AreEqual("LinkTest |LinkTest Fails", Shown);
-            Application.OpenForms["Linktestuse"].Close();
+            Assert.IsNull(Application.OpenForms["Linktestuse"]);
         }
 
         [Test]
