@@ -23,7 +23,13 @@ namespace SMS_Utility.Tests
         {
             device = new Device();
             socat = device.Serve(Port);
-            for (int ii = 0; ii < 50 && !File.Exists(Port); ii++)
+            WaitFor(Port);
+        }
+
+        // socat links the pty a moment after it starts.
+        static void WaitFor(string port)
+        {
+            for (int ii = 0; ii < 50 && !File.Exists(port); ii++)
                 Thread.Sleep(100);
         }
 
@@ -94,8 +100,7 @@ namespace SMS_Utility.Tests
             info.RedirectStandardInput = true;
             info.RedirectStandardOutput = true;
             Process silent = Process.Start(info);
-            for (int ii = 0; ii < 50 && !File.Exists("/dev/ttyUSB7"); ii++)
-                Thread.Sleep(100);
+            WaitFor("/dev/ttyUSB7");
             combo.Text = "/dev/ttyUSB7";
             Click("tspConnect_Click");
             silent.StandardInput.Close();
