@@ -379,8 +379,8 @@ namespace SMS_Utility
             }
 
             // @SAVE is sent once, after all settings, whether or not each one was acknowledged.
-            if (sendCmd("@SAVE", "OK", stdTimeout))
-                bSuccess = true;
+            if (!sendCmd("@SAVE", "OK", stdTimeout))
+                bSuccess = false;
 
 
 

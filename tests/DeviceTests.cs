@@ -120,6 +120,11 @@ namespace SMS_Utility.Tests
             Assert.AreEqual("2", device.Saved["VSPEMODE"]);
             Assert.AreEqual("12345", device.Saved["SPORT"]);
             Assert.AreEqual("E", device.Saved["COMDATA3"]);
+
+            device.Current.Remove("APN");   // the device now answers ERROR to @APN=..., but still saves
+            messages.Clear();
+            Click("tspDownload_Click");
+            Assert.AreEqual("Fails|Download to the device fails!!", Shown);
         }
 
         [Test]
