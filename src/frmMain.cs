@@ -1610,7 +1610,7 @@ namespace SMS_Utility
 
                 //continue if wrong data 
                 if (strID == "@SID")
-                    strData = strData.Split('.')[3];
+                    strData = strData.Split('.').Length > 3 ? strData.Split('.')[3] : "";   // without three dots, checkData rejects it
 
                 // A bad value is skipped and flagged while the rest of the file still loads, so an
                 // import with errors is partly applied.
