@@ -1552,8 +1552,6 @@ namespace SMS_Utility
 
                 //writting
                 sw.WriteLine(sendCmdList[ii]);
-
-                MessageBox.Show(sendCmdList[ii],"for save");
             }
 
             //Send done
