@@ -1177,8 +1177,8 @@ namespace SMS_Utility
             {
                 tspMainProgress.Visible = false;
                 // All three queries run before any check, and only the @CSQ reply is tested for
-                // null. A null @CREG or @NETSTATUS reply makes Split throw, and the catch returns
-                // without opening the window.
+                // null. A null or non-numeric @CREG or @NETSTATUS reply throws, and the catch reports
+                // the failure without opening the window.
                 string cmdStr = sendRecvCom("@CSQ", stdTimeout);
                 string cmdStr2 = sendRecvCom("@CREG", stdTimeout);
                 string cmdStr3 = sendRecvCom("@NETSTATUS", stdTimeout);
@@ -1219,6 +1219,8 @@ namespace SMS_Utility
             }
             catch
             {
+                setlblCmdStatus("error", "Read Signal value fails!!");
+                MessageBox.Show("Read Signal value fails!!", "Signal");
                 return;
             }
         }
