@@ -231,7 +231,7 @@ namespace SMS_Utility
                     serialPort1.Parity = System.IO.Ports.Parity.None;
                     serialPort1.StopBits = System.IO.Ports.StopBits.One;
                     serialPort1.DataBits = 8;
-                    serialPort1.ReadTimeout = 3000;  //單位[ms]
+                    serialPort1.ReadTimeout = stdTimeout;  //單位[ms]
                     serialPort1.NewLine = "\r";     //指令結尾必需是 CR
 
                     // PortName is the combo box text. An empty or unlisted name makes Open throw,
