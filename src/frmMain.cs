@@ -675,7 +675,7 @@ namespace SMS_Utility
                         strCmdHead = DataGridView1.Rows[ii].Cells[1].Value.ToString();
                     else
                         strCmdHead = "";
-                    sysData.modemusr = strCmdHead.Trim(); ;
+                    sysData.modemusr = strCmdHead.Trim();
                 }
                 else if (strCmdHead == "@MODEMPWD")
                 {
@@ -1307,7 +1307,7 @@ namespace SMS_Utility
                 if (!IsIP(strData))
                 {
                     errorMsg = "IP Error";
-                    return false; ;
+                    return false;
                 }
             }
             else if (strKey == "@SPORT")
@@ -1319,13 +1319,13 @@ namespace SMS_Utility
                     if (value < 1 || value > 0xffff)   //1~65535
                     {
                         errorMsg = "Port range Error (1~65535)";
-                        return false; ;
+                        return false;
                     }
                 }
                 catch (Exception)
                 {
                     errorMsg = "Please input a number (1~65535)";
-                    return false; ;
+                    return false;
                 }
             }
             else if (strKey == "@HEARTBEAT")
@@ -1337,13 +1337,13 @@ namespace SMS_Utility
                     if (value < 10 || value > 0xffff)
                     {
                         errorMsg = "HeartBeat range Error (10~65535)";
-                        return false; ;
+                        return false;
                     }
                 }
                 catch (Exception)
                 {
                     errorMsg = "Please input number (10~65535)";
-                    return false; ;
+                    return false;
                 }
             }
             else if (strKey == "@VIP")
@@ -1351,7 +1351,7 @@ namespace SMS_Utility
                 if (!IsIP(strData))
                 {
                     errorMsg = "IP Error";
-                    return false; ;
+                    return false;
                 }
             }
             else if (strKey == "@SID")
@@ -1365,13 +1365,13 @@ namespace SMS_Utility
                     if (value < 1 || value > 255)
                     {
                         errorMsg = "Device ID Error (1~255)";
-                        return false; ;
+                        return false;
                     }
                 }
                 catch (Exception)
                 {
                     errorMsg = "Device ID Error (1~255)";
-                    return false; ;
+                    return false;
                 }
             }
             else if (strKey == "@ALIAS")
@@ -1379,13 +1379,13 @@ namespace SMS_Utility
                 if (strData.Length > 8)
                 {
                     errorMsg = "Alias must less than 8 character";
-                    return false; ;
+                    return false;
                 }
 
                 if (!System.Text.RegularExpressions.Regex.IsMatch(strData, @"^[a-zA-Z0-9_-]{0,8}$"))
                 {
                     errorMsg = "Please use 'a-z', 'A-Z', '0-9', '-', '_'";
-                    return false; ;
+                    return false;
                 }
             }
             else if (strKey == "@TIMEINTERVAL")
@@ -1397,13 +1397,13 @@ namespace SMS_Utility
                     if (value < 1 || value > 5000)
                     {
                         errorMsg = "Time Interval Error (1~5000)";
-                        return false; ;
+                        return false;
                     }
                 }
                 catch (Exception)
                 {
                     errorMsg = "Time Interval Error (1~5000)";
-                    return false; ;
+                    return false;
                 }
             }
             else if (strKey == "@UARTDATAMAX")
@@ -1415,13 +1415,13 @@ namespace SMS_Utility
                     if (value < 10 || value > 1000)
                     {
                         errorMsg = "Data Length Error (10~1000)";
-                        return false; ;
+                        return false;
                     }
                 }
                 catch (Exception)
                 {
                     errorMsg = "Data Length Error (10~1000)";
-                    return false; ;
+                    return false;
                 }
             }
             else if (strKey == "@PINCODE")
@@ -1429,13 +1429,13 @@ namespace SMS_Utility
                 if (strData.Length > 4)
                 {
                     errorMsg = "Pincode must less than 4 character";
-                    return false; ;
+                    return false;
                 }
 
                 if (!System.Text.RegularExpressions.Regex.IsMatch(strData, @"^[0-9]{0,4}$"))
                 {
                     errorMsg = "Please use  '0-9'";
-                    return false; ;
+                    return false;
                 }
             }
             else if (strKey == "@APN")
@@ -1443,13 +1443,13 @@ namespace SMS_Utility
                 if (strData.Length > 63)
                 {
                     errorMsg = "APN must less than 63 character";
-                    return false; ;
+                    return false;
                 }
 
                 if (!System.Text.RegularExpressions.Regex.IsMatch(strData, @"^[a-zA-Z0-9_-]{0,63}$"))
                 {
                     errorMsg = "Please use 'a-z', 'A-Z', '0-9', '-', '_'";
-                    return false; ;
+                    return false;
                 }
             }
             else if (strKey == "@MODEMUSR")
@@ -1457,13 +1457,13 @@ namespace SMS_Utility
                 if (strData.Length > 31)
                 {
                     errorMsg = "APN must less than 31 character";
-                    return false; ;
+                    return false;
                 }
 
                 if (!System.Text.RegularExpressions.Regex.IsMatch(strData, @"^[a-zA-Z0-9_-]{0,31}$"))
                 {
                     errorMsg = "Please use 'a-z', 'A-Z', '0-9', '-', '_'";
-                    return false; ;
+                    return false;
                 }
             }
             else if (strKey == "@MODEMPWD")
@@ -1471,13 +1471,13 @@ namespace SMS_Utility
                 if (strData.Length > 31)
                 {
                     errorMsg = "APN must less than 31 character";
-                    return false; ;
+                    return false;
                 }
 
                 if (!System.Text.RegularExpressions.Regex.IsMatch(strData, @"^[a-zA-Z0-9_-]{0,31}$"))
                 {
                     errorMsg = "Please use 'a-z', 'A-Z', '0-9', '-', '_'";
-                    return false; ;
+                    return false;
                 }
             }
 
