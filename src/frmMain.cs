@@ -969,7 +969,7 @@ namespace SMS_Utility
             tspMainProgress.Value = 0;
             tspMainProgress.Visible = true;
 
-            //3. 模式
+            //模式
             strTarget = sendGetData("@VSPEMODE", stdTimeout);
             // When the device gives no usable answer, each read keeps the old sysData value and
             // marks the upload failed. The remaining reads still run.
@@ -1066,7 +1066,7 @@ namespace SMS_Utility
             tspMainProgress.Value = 100;
             Application.DoEvents();   //強制Windows立即顯示在console上
 
-            //八十八: PIN
+            //PIN
             strTarget = sendGetData("@PINCODE", stdTimeout);
             if (strTarget == null)
                 bSuccess = false;
@@ -1075,7 +1075,7 @@ namespace SMS_Utility
             tspMainProgress.Value = 120;
             Application.DoEvents();   //強制Windows立即顯示在console上
 
-            //八十九: APN
+            //APN
             strTarget = sendGetData("@APN", stdTimeout);
             if (strTarget == null)
                 bSuccess = false;
@@ -1084,7 +1084,7 @@ namespace SMS_Utility
             tspMainProgress.Value = 130;
             Application.DoEvents();   //強制Windows立即顯示在console上
 
-            //九十: MODEMUSR
+            //MODEMUSR
             strTarget = sendGetData("@MODEMUSR", stdTimeout);
             if (strTarget == null)
                 bSuccess = false;
@@ -1093,7 +1093,7 @@ namespace SMS_Utility
             tspMainProgress.Value = 140;
             Application.DoEvents();   //強制Windows立即顯示在console上
 
-            //九十一: MODEMPWD
+            //MODEMPWD
             strTarget = sendGetData("@MODEMPWD", stdTimeout);
             if (strTarget == null)
                 bSuccess = false;
