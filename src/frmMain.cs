@@ -1198,10 +1198,10 @@ namespace SMS_Utility
 
                     // Each reply has the number after the first ';'. Parsing to int and back
                     // normalises it, e.g. "07" becomes "7".
-                    int Star_val = Convert.ToInt32(csqStr[1].Trim());
+                    int CSQ_val = Convert.ToInt32(csqStr[1].Trim());
                     int REG_val = Convert.ToInt32(csqStr2[1].Trim());
                     int Net_val = Convert.ToInt32(csqStr3[1].Trim());
-                    md1String.stInput = Star_val.ToString();
+                    md1String.stInput = CSQ_val.ToString();
                     md1String.Registerinput = REG_val.ToString();
                     md1String.NetStatusinput = Net_val.ToString();
                 }
@@ -1212,9 +1212,9 @@ namespace SMS_Utility
                 }
 
                 // The signal window opens even when the @CSQ reply lacked its "!CSQ;" prefix.
-                Signal_Windows MaxForm1 = new Signal_Windows();
-                MaxForm1.Show();
-                MaxForm1.Enabled = true;
+                Signal_Windows signalForm = new Signal_Windows();
+                signalForm.Show();
+                signalForm.Enabled = true;
 
             }
             catch
@@ -1678,16 +1678,16 @@ namespace SMS_Utility
         //------------------- link test ---------------------
         private void LinkTest_Click(object sender, EventArgs e)
         {
-            Linktestuse MaxForm1 = new Linktestuse();
+            Linktestuse linkTestForm = new Linktestuse();
             try
             {
-                MaxForm1.Show();
-                MaxForm1.Enabled = true;
+                linkTestForm.Show();
+                linkTestForm.Enabled = true;
                 // Uses the longer stdTimeoutlinktest. A reply value of 0 means the link works, and
                 // any other number means it failed. A reply without "!LINKTEST;" shows no message;
                 // the window is closed as soon as the command returns.
                 string cmdStr = sendRecvCom("@LINKTEST", stdTimeoutlinktest);
-                MaxForm1.Close();
+                linkTestForm.Close();
                 if (cmdStr == null)
                 {
                     setlblCmdStatus("error", "Read LinkTest value fails!!");
