@@ -9,8 +9,8 @@ using NUnit.Framework;
 
 namespace SMS_Utility.Tests
 {
-    // The device jobs, against the device stand-in on a pty pair; run with stubs/bin/ptyioctl.so
-    // in LD_PRELOAD so that Mono's SerialPort opens the pty.
+    // The functions that talk to the device, against the device stand-in on a pty pair; run with
+    // stubs/bin/ptyioctl.so in LD_PRELOAD so that Mono's SerialPort opens the pty.
     [TestFixture]
     public class DeviceTests : FormFixture
     {
